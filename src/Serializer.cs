@@ -40,6 +40,7 @@ namespace RadarControls
                     Stream ret = new MemoryStream();
                     XmlSerializer xs = new XmlSerializer(typeof(T));
                     xs.Serialize(ret, Data);
+                    ret.Position = 0;
 
                     return ret;
                 }
