@@ -36,6 +36,7 @@ namespace RadarControls.Tests
             Assert.Contains("CTHSetText 1 Range1 100 [Color [Lime]]\n", output);
             Assert.Contains("CTHSetColor 1 Range1 255,0,255,0\n", output);
             Assert.Contains("CTHSetFont 1 Range1 Arial 10\n", output);
+            Assert.Contains("CTHSetLocation 1 Range1 10,30\n", output);
             Assert.Contains("CTHSetVisibility 1 Range1 1\n", output);
             Assert.Contains("CKHBlockInput 3 1\nCKHSendString 3 /echo hello there\nCKHSetKey 3 28 1\nCKHSetKey 3 28 0\nCKHBlockInput 3 0\n", output);
             Assert.Contains("CKHSendString 3 /radar range 30\n", output);
