@@ -66,7 +66,7 @@ int CCHIsNewCommand(int helper)
 		return 0;
 	command[strcspn(command, "\r\n")] = '\0';
 	arg_count = 0;
-	for (arg = strtok(command, " "); arg && arg_count < 64; arg = strtok(NULL, " "))
+	for (arg = strtok(command, " "); arg && arg_count < (short)(sizeof args / sizeof *args); arg = strtok(NULL, " "))
 		args[arg_count++] = arg;
 	return 1;
 }
